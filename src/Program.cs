@@ -18,8 +18,8 @@ namespace FilterCallback
             urns.Add("Server[@Name='sqlhost.example']/\r\n                Database[@Name='AdventureWorks']/Table[@Name='Customer'" +
                 " and @Schema='Sales']");
             // Territory
-            urns.Add("Server[@Name='sqlhost.example']/\r\n                Database[@Name='AdventureWorks']/Table[@Name='SalesTerr" +
-                "itory' and @Schema='Sales']");
+            urns.Add("Server[@Name='sqlhost.example']/\r\n                Database[@Name='AdventureWorks']/Table[@Name='SalesTerritory'" +
+                " and @Schema='Sales']");
 
             scripter = new Scripter(srv);
             // The script goes only to the file and is not also returned in memory.
